@@ -1,0 +1,14 @@
+using MatchBeauty;
+using UnityEngine;
+
+
+/// <summary>
+/// Initizlize currently does nothing.
+/// </summary>
+public class QueueManager : MonoBehaviour
+{
+    public void Initizlize()
+    {
+
+    }
+}
