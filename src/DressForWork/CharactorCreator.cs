@@ -37,6 +37,7 @@ namespace DressForWork
                     var bodyPartObj = new GameObject(bodypart);
                     bodyPartObj.transform.SetParent(newCharacterObj.transform);
                     var currentBodyPart = bodyPartObj.AddComponent<BodyPart>();
+                    currentBodyPart.CharacterTypeName = characterTypeNameEnum;
                     currentBodyPart.ChangableItems = new List<ChangableItem>();
                     // This search runs again for each body part, so it also sees items that
                     // earlier parts already moved. By default it skips items on inactive objects.

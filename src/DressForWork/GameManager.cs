@@ -109,6 +109,7 @@ namespace DressForWork
         public void EnterToFinishArea()
         {
             uiController.HideIndicator();
+            uiController.HideObjective();
 
             playerController.StopWalk();
             aiController.StopWalk();
@@ -157,6 +158,7 @@ namespace DressForWork
         public void GameOver()
         {
             m_cameraManger.ActiveJudgmentCamera();
+            uiController.ShowGameOver(m_judgementController.GetPlayerTotalScore(), m_judgementController.GetAITotalScore());
         }
 
         public void OnPlayerChangeClothPart(CharacterName characterName)
