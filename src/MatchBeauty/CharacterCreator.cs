@@ -52,7 +52,6 @@ namespace MatchBeauty
                     // the same names and match the filters too.
                     clothParts = m_characterTransform.GetComponentsInChildren<ClothPart>().ToList();
 
-                    // Bag has no case here, so Character.Bag stays unfilled.
                     switch (clothPartNameEnum)
                     {
                         case ClothPartName.Hair:
@@ -73,6 +72,11 @@ namespace MatchBeauty
                         case ClothPartName.Shoes:
                             character.Shoes = new List<ClothPart>();
                             character.Shoes.AddRange(clothParts.Where(x => x.CharacterName == characterTypeNameEnum && x.ClothPartName == clothPartNameEnum).ToList());
+                            break;
+
+                        case ClothPartName.Bag:
+                            character.Bag = new List<ClothPart>();
+                            character.Bag.AddRange(clothParts.Where(x => x.CharacterName == characterTypeNameEnum && x.ClothPartName == clothPartNameEnum).ToList());
                             break;
                     }
 
