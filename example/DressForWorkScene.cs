@@ -15,7 +15,7 @@ using static Scene;
 
 public static class DressForWorkScene
 {
-    public const float AITrackX = 3;
+    private const float AITrackX = 3;
 
     public static void Build(int levelNumber)
     {

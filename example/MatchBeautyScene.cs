@@ -11,14 +11,14 @@ using static Scene;
 
 public static class MatchBeautyScene
 {
-    public const int ItemLayer = 8;
-    public const int CustomerLayer = 9;
+    private const int ItemLayer = 8;
+    private const int CustomerLayer = 9;
 
     /// <summary>
     /// Each level: its slot, the characters its two customers want, and the characters whose
     /// items lie on the desk.
     /// </summary>
-    public static readonly (LevelName level, ClothPartName part, CharacterName[] wanted, CharacterName[] onDesk)[] Levels =
+    private static readonly (LevelName level, ClothPartName part, CharacterName[] wanted, CharacterName[] onDesk)[] Levels =
     {
         (LevelName.Hair, ClothPartName.Hair, new[] { CharacterName.BeachGirl, CharacterName.Nurse }, new[] { CharacterName.BeachGirl, CharacterName.Nurse, CharacterName.SportGirl }),
         (LevelName.Bag, ClothPartName.Bag, new[] { CharacterName.NightGirl, CharacterName.Hostess }, new[] { CharacterName.NightGirl, CharacterName.Hostess, CharacterName.BusinessGirl }),

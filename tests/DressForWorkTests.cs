@@ -127,14 +127,17 @@ public class DressForWorkTests : SceneTest
         Assert.True(AI.Animator.GetBool("StopWalk"));
         Assert.False(Find("Objective").activeSelf);
         Assert.False(Find("Indicator").activeSelf);
+        Assert.Equal(1, Find<CinemachineVirtualCamera>("JudgmentCamera").Priority);
 
         var judge = Find<JudgementController>("JudgementController");
         var playerScores = judge.GetPlayerScore();
         Assert.True(playerScores.All(x => x >= 6), string.Join(",", playerScores));
         Run("wait 10.5");
         AssertScoresShown(playerScores);
+        Assert.Equal(1, Find<CinemachineVirtualCamera>("PlayerJudgmentCamera").Priority);
         Run("wait 10.5");
         AssertScoresShown(judge.GetAIScore());
+        Assert.Equal(1, Find<CinemachineVirtualCamera>("AIJudgmentCamera").Priority);
 
         Run("wait 9");
         int playerTotal = playerScores.Sum(), aiTotal = judge.GetAIScore().Sum();

@@ -29,15 +29,11 @@ namespace UnityEngine
             return GameObject.s_scene.Where(x => x.activeInHierarchy).SelectMany(x => x.m_components).OfType<T>().ToArray();
         }
 
+        /// <summary>
+        /// Destroys the game object and everything below it.
+        /// </summary>
         public static void DestroyImmediate(Object obj)
         {
-            if (obj is Component component)
-            {
-                component.gameObject.m_components.Remove(component);
-                component.m_destroyed = true;
-                return;
-            }
-
             var gameObject = (GameObject)obj;
             gameObject.transform.GetComponentsInChildren<Transform>(true).ToList().ForEach(x =>
             {
@@ -132,7 +128,7 @@ namespace UnityEngine
 
         public override string name { get => gameObject.name; set => gameObject.name = value; }
 
-        internal override bool IsDestroyed => m_destroyed || gameObject.m_destroyed;
+        internal override bool IsDestroyed => gameObject.m_destroyed;
 
         public T GetComponent<T>()
         {
