@@ -96,6 +96,24 @@ public class DressForWorkTests : SceneTest
     }
 
     [Fact]
+    public void PlatformLeftWhileItsCountDownFadesInDoesNotEndTheNextOnesTime()
+    {
+        Load("DressForWork");
+        var manager = Find<GameManager>("GameManager");
+
+        manager.PlayerEnterToNewPlatform(Find<PlatformArea>("HairPlatform"));
+        Run("wait 0.1");
+        manager.PlayerExitFromPlatform(Find<PlatformArea>("HairPlatform"));
+        Run("wait 0.5");
+        manager.PlayerEnterToNewPlatform(Find<PlatformArea>("UpperBodyPlatform"));
+
+        // The hair platform's 3 s would have run out 3.25 s after it was entered.
+        Run("wait 3.1");
+        Assert.True(Find("CountDown").activeSelf);
+        Assert.True(Find<CountDownUI>("CountDown").IsShown);
+    }
+
+    [Fact]
     public void AIDressesOnEachPlatformWithinItsChooseTime()
     {
         Load("DressForWork");
@@ -186,6 +204,29 @@ public class DressForWorkTests : SceneTest
     }
 
     [Fact]
+    public void JudgeDrawsEachScoreApartSoEqualChoicesNeedNotTie()
+    {
+        Load("DressForWork");
+        foreach (ClothPartName part in System.Enum.GetValues(typeof(ClothPartName)))
+        {
+            Player.ChangeClothPartByCharacterName(CharacterName.Hostes, part);
+            AI.ChangeClothPartByCharacterName(CharacterName.Hostes, part);
+        }
+        var level = new LevelDataWithObjective { ObjectiveCharacter = CharacterName.Nurse };
+        var judge = Find<JudgementController>("JudgementController");
+
+        int apart = 0;
+        for (int i = 0; i < 20; i++)
+        {
+            System.Threading.Thread.Sleep(2);
+            judge.Initialize(level, Player, AI);
+            if (!judge.GetPlayerScore().SequenceEqual(judge.GetAIScore())) apart++;
+        }
+
+        Assert.True(apart >= 10, $"{apart} of 20");
+    }
+
+    [Fact]
     public void CharactorCreatorBuildsEachCharactersPartsAndRestartFlattensThem()
     {
         var root = new GameObject("Root");
@@ -228,7 +269,8 @@ public class DressForWorkTests : SceneTest
 
         Assert.Equal(6f, platform.ColliderArea.BoxCollider.size.z);
         Assert.Equal(6f, platform.Ground.localScale.z);
-        Assert.Equal(-3f, platform.BillboardObject.transform.localPosition.z);
+        Assert.Equal(new Vector3(0, 2, -3), platform.BillboardObject.transform.localPosition);
+        Assert.Equal(new Vector3(3, 2, 6), Find("AIHairPlatform/Billboard").transform.position);
 
         var billboard = platform.BillboardObject;
         var material = billboard.MeshRenderer.sharedMaterial;

@@ -126,12 +126,16 @@ public class MatchBeautyTests : SceneTest
         Drag(s_desk3, s_customer2);
         var customer2 = Find<Customer>("HairCustomer2");
         Assert.NotNull(customer2.SelectedHair);
+        // The customer wears a bag as well, which stays on when the hair comes off.
+        customer2.CustomerDatas.Add(Find<Customer>("BagCustomer1").CustomerDatas[0]);
+        GameManager.Instance.PutWearableObjectToCustomer(customer2, Find<WearableItem>("NightGirlBag"));
 
         Run($"mouse {s_hairOnCustomer2.Item1} {s_hairOnCustomer2.Item2}", "press", "mouse 1200 500");
         Assert.False(Worn("HairCustomer2", "SportGirl_Hair"));
         Run("mouse 1160 300", "release");
 
         Assert.Null(customer2.SelectedHair);
+        Assert.NotNull(customer2.SelectedBag);
         AssertOnDesk(Find<WearableItem>("SportGirlHair"));
         Drag(s_desk2, s_customer2);
         Assert.True(customer2.IsFinished);

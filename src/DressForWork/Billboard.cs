@@ -10,12 +10,11 @@ namespace DressForWork
 
         public void SetIconTexture(Texture icon, PlatformArea platformArea)
         {
-            // A fresh material is created unless the current one's name matches this area. New
-            // materials never get that name, so every later call after a mismatch creates another
-            // material.
+            // A fresh material is created unless the current one's name matches this area. It
+            // takes that name, so later calls for the same area reuse it.
             if (MeshRenderer.sharedMaterial.name != "Bilboard_Material_" + platformArea.name)
             {
-                MeshRenderer.sharedMaterial = new Material(Shader.Find("Specular"));
+                MeshRenderer.sharedMaterial = new Material(Shader.Find("Specular")) { name = "Bilboard_Material_" + platformArea.name };
             }
 
             // This writes to the shared material, so every renderer using it shows the same icon.

@@ -16,6 +16,7 @@ namespace DressForWork
 
         private DressForWork.Events.OnTimesUp m_onTimesUp;
         private Tween m_showTween;
+        private Tween m_hideTween;
         public void Initialize(DressForWork.Events.OnTimesUp onTimesUp)
         {
             m_onTimesUp = onTimesUp;
@@ -24,9 +25,11 @@ namespace DressForWork
         {
             // The flag is set immediately, before the fade-in finishes.
             IsShown = true;
+            // A fade-out still running from a quick hide would deactivate the countdown again.
+            m_hideTween.Kill();
             m_bar.transform.localScale = Vector3.one;
             gameObject.SetActive(true);
-            m_canvasGroup.DOFade(1, 0.25f).OnComplete(() =>
+            m_showTween = m_canvasGroup.DOFade(1, 0.25f).OnComplete(() =>
             {
                 // The bar shrinks to 1% width over time seconds and then raises the times-up
                 // callback. With time 5, the callback fires 5.25 seconds after the call, counting
@@ -42,9 +45,9 @@ namespace DressForWork
         public void HideCountDown()  // it happens if user tap before time is up
         {
             IsShown = false;
-            // Killing the shrink tween also cancels its times-up callback.
+            // Killing the fade-in or the shrink tween also cancels its times-up callback.
             m_showTween.Kill();
-            m_canvasGroup.DOFade(0, 0.25f).OnComplete(() =>
+            m_hideTween = m_canvasGroup.DOFade(0, 0.25f).OnComplete(() =>
             {
                 gameObject.SetActive(false);
             });

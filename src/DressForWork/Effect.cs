@@ -30,9 +30,12 @@ namespace DressForWork
         [SerializeField]
         private Transform m_shoesTransform;
 
+        private Coroutine m_changeClothCoroutine;
+
         public void Show(ClothPartName bodyPartTransform)
         {
-            StartCoroutine(PlayOnChangeCloth(bodyPartTransform));
+            if (m_changeClothCoroutine != null) StopCoroutine(m_changeClothCoroutine);
+            m_changeClothCoroutine = StartCoroutine(PlayOnChangeCloth(bodyPartTransform));
         }
 
         /// <summary>
@@ -71,8 +74,7 @@ namespace DressForWork
             m_changeClothEffect.transform.SetParent(selectedTransform);
             m_changeClothEffect.transform.localPosition = new Vector3(m_changeClothEffect.transform.localPosition.x, 0, m_changeClothEffect.transform.localPosition.z);
             m_changeClothEffect.Play();
-            // Each Show starts its own coroutine. The Stop and SetActive(false) of an earlier call
-            // still run 1.5 seconds after that call.
+            // A newer Show stops this coroutine, so only the latest change ends the effect.
             yield return new WaitForSeconds(1.5f);
             m_changeClothEffect.Stop();
             m_onClothChangeEffectParent.SetActive(false);

@@ -27,17 +27,14 @@ namespace DressForWork
             else if (player.SelectedHair != null) heads = Random.Range(1, 2);
             else heads = 0;
 
-            Random.InitState(System.DateTime.Now.Millisecond);
             if (player.SelectedUpperBody != null && player.SelectedUpperBody.CharacterTypeName == levelData.ObjectiveCharacter) upper = Random.Range(7, 9);
             else if (player.SelectedUpperBody != null) upper = Random.Range(1, 6);
             else upper = 0;
 
-            Random.InitState(System.DateTime.Now.Millisecond);
             if (player.SelectedLowerBody != null && player.SelectedLowerBody.CharacterTypeName == levelData.ObjectiveCharacter) lower = Random.Range(7, 9);
             else if (player.SelectedLowerBody != null) lower = Random.Range(1, 6);
             else lower = 0;
 
-            Random.InitState(System.DateTime.Now.Millisecond);
             if (player.SelectedShoes != null && player.SelectedShoes.CharacterTypeName == levelData.ObjectiveCharacter) shoes = Random.Range(3, 5);
             else if (player.SelectedShoes != null) shoes = Random.Range(1, 2);
             else shoes = 0;
@@ -47,22 +44,18 @@ namespace DressForWork
             m_playerScore = new List<int>() { upper, lower, heads + shoes };
 
             //AI
-            Random.InitState(System.DateTime.Now.Millisecond);
             if (ai.SelectedHair != null && ai.SelectedHair.CharacterTypeName == levelData.ObjectiveCharacter) heads = Random.Range(3, 5);
             else if (ai.SelectedHair != null) heads = Random.Range(1, 2);
             else heads = 0;
 
-            Random.InitState(System.DateTime.Now.Millisecond);
             if (ai.SelectedUpperBody != null && ai.SelectedUpperBody.CharacterTypeName == levelData.ObjectiveCharacter) upper = Random.Range(7, 9);
             else if (ai.SelectedUpperBody != null) upper = Random.Range(1, 6);
             else upper = 0;
 
-            Random.InitState(System.DateTime.Now.Millisecond);
             if (ai.SelectedLowerBody != null && ai.SelectedLowerBody.CharacterTypeName == levelData.ObjectiveCharacter) lower = Random.Range(7, 9);
             else if (ai.SelectedLowerBody != null) lower = Random.Range(1, 6);
             else lower = 0;
 
-            Random.InitState(System.DateTime.Now.Millisecond);
             if (ai.SelectedShoes != null && ai.SelectedShoes.CharacterTypeName == levelData.ObjectiveCharacter) shoes = Random.Range(3, 5);
             else if (ai.SelectedShoes != null) shoes = Random.Range(1, 2);
             else shoes = 0;

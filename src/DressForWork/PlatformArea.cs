@@ -23,9 +23,9 @@ namespace DressForWork
             // along z.
             ColliderArea.BoxCollider.size = new Vector3(ColliderArea.BoxCollider.size.x, ColliderArea.BoxCollider.size.y, PlatformLength);
             Ground.localScale = new Vector3(Ground.localScale.x, Ground.localScale.y, PlatformLength);
-            // The x and y values are world positions written into local position. z puts the
-            // billboard at the platform's near end, so a length of 10 gives -5.
-            BillboardObject.transform.localPosition = new Vector3(BillboardObject.transform.position.x, BillboardObject.transform.position.y, -(PlatformLength / 2));
+            // x and y stay as they are. z puts the billboard at the platform's near end, so a
+            // length of 10 gives -5.
+            BillboardObject.transform.localPosition = new Vector3(BillboardObject.transform.localPosition.x, BillboardObject.transform.localPosition.y, -(PlatformLength / 2));
 
             Fill();
         }

@@ -48,10 +48,6 @@ namespace MatchBeauty
 
                     clothPart.ClothPartGameObject = new List<GameObject>();
 
-                    // Re-queried each pass so newly added slot objects are included; they carry
-                    // the same names and match the filters too.
-                    clothParts = m_characterTransform.GetComponentsInChildren<ClothPart>().ToList();
-
                     switch (clothPartNameEnum)
                     {
                         case ClothPartName.Hair:
@@ -80,7 +76,6 @@ namespace MatchBeauty
                             break;
                     }
 
-                    // The new slot object itself matches the filter and is added to its own list.
                     clothParts.Where(x => x.CharacterName == characterTypeNameEnum && x.ClothPartName == clothPartNameEnum).ToList().ForEach(x =>
                         {
                             clothPart.ClothPartGameObject.Add(x.gameObject);

@@ -118,13 +118,13 @@ namespace MatchBeauty
             wearableItem.Show();
 
             
-            // && binds tighter than ||. Replace is true when any filled slot holds a different
-            // item, even in another part, and then GetWearableObject does not clear the slot.
-            bool replace = selectedCustomer.SelectedHair != null && selectedCustomer.SelectedHair.WearableItem != wearableItem ||
-                selectedCustomer.SelectedUpeerBody != null && selectedCustomer.SelectedUpeerBody.WearableItem != wearableItem ||
-                selectedCustomer.SelectedLowerBody != null && selectedCustomer.SelectedLowerBody.WearableItem != wearableItem ||
-                selectedCustomer.SelectedShoes != null && selectedCustomer.SelectedShoes.WearableItem != wearableItem ||
-                selectedCustomer.SelectedBag != null && selectedCustomer.SelectedBag.WearableItem != wearableItem;
+            // && binds tighter than ||. Replace is true when the item's own slot already holds a
+            // different item, and then GetWearableObject does not clear the slot.
+            bool replace = wearableItem.ClothPartName == ClothPartName.Hair && selectedCustomer.SelectedHair != null && selectedCustomer.SelectedHair.WearableItem != wearableItem ||
+                wearableItem.ClothPartName == ClothPartName.UpperBody && selectedCustomer.SelectedUpeerBody != null && selectedCustomer.SelectedUpeerBody.WearableItem != wearableItem ||
+                wearableItem.ClothPartName == ClothPartName.LowerBody && selectedCustomer.SelectedLowerBody != null && selectedCustomer.SelectedLowerBody.WearableItem != wearableItem ||
+                wearableItem.ClothPartName == ClothPartName.Shoes && selectedCustomer.SelectedShoes != null && selectedCustomer.SelectedShoes.WearableItem != wearableItem ||
+                wearableItem.ClothPartName == ClothPartName.Bag && selectedCustomer.SelectedBag != null && selectedCustomer.SelectedBag.WearableItem != wearableItem;
 
 
             selectedCustomer.GetWearableObject(wearableItem, replace);

@@ -184,6 +184,11 @@ namespace UnityEngine
             coroutine.Resume();
             return coroutine;
         }
+
+        public void StopCoroutine(Coroutine routine)
+        {
+            PlayerLoop.s_coroutines.Remove(routine);
+        }
     }
 
     public sealed class Coroutine
