@@ -25,11 +25,9 @@ namespace ProjectileController {
 
             // This is the range equation v² = d·g / sin 2θ. For d = 10, g = 9.81 and θ = 45°, v is
             // about 9.9. A negative value yields NaN.
-            float cacheNumberX = (distance * gravity / Mathf.Sin(2f * velocityAngle));
+            float speedSquared = distance * gravity / Mathf.Sin(2f * velocityAngle);
 
-            float cacheNumberAfterSquare = Mathf.Sqrt(cacheNumberX);
-
-            float speed = cacheNumberAfterSquare;
+            float speed = Mathf.Sqrt(speedSquared);
 
             return speed * direction.normalized;
         }
