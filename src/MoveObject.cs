@@ -201,7 +201,7 @@ public class MoveObject : MonoBehaviour
     /// <summary>
     /// Records which customer is wearing the item, needed when it is pulled back off.
     /// </summary>
-    public void SetPosition(Customer customer)
+    public void SetCustomer(Customer customer)
     {
         Customer = customer;
     }

@@ -72,7 +72,7 @@ public class WearableItem : MonoBehaviour
     public void Hide(Vector3 newPosition, Customer customer)
     {
         this.gameObject.transform.position = newPosition;
-        m_moveObject.SetPosition(customer);
+        m_moveObject.SetCustomer(customer);
         m_object.SetActive(false);
     }
 

@@ -149,8 +149,8 @@ namespace DressForWork
         /// </summary>
         public void RestartCharacter()
         {
-            var parentObjs = m_characterTransform.GetComponentsInChildren<ChangableItem>().ToList();
-            parentObjs.ForEach(x => x.transform.SetParent(m_characterTransform));
+            var changableItems = m_characterTransform.GetComponentsInChildren<ChangableItem>().ToList();
+            changableItems.ForEach(x => x.transform.SetParent(m_characterTransform));
         }
     }
 }

@@ -32,10 +32,10 @@ namespace DressForWork
 
         private Coroutine m_changeClothCoroutine;
 
-        public void Show(ClothPartName bodyPartTransform)
+        public void Show(ClothPartName clothPartName)
         {
             if (m_changeClothCoroutine != null) StopCoroutine(m_changeClothCoroutine);
-            m_changeClothCoroutine = StartCoroutine(PlayOnChangeCloth(bodyPartTransform));
+            m_changeClothCoroutine = StartCoroutine(PlayOnChangeCloth(clothPartName));
         }
 
         /// <summary>
@@ -43,11 +43,11 @@ namespace DressForWork
         /// then hides the parent. An unmatched part leaves selectedTransform null, so SetParent
         /// moves the effects to the scene root.
         /// </summary>
-        IEnumerator PlayOnChangeCloth(ClothPartName bodyPartTransform)
+        IEnumerator PlayOnChangeCloth(ClothPartName clothPartName)
         {
             m_onClothChangeEffectParent.SetActive(true);
             Transform selectedTransform = null;
-            switch (bodyPartTransform)
+            switch (clothPartName)
             {
                 case ClothPartName.Hair:
                     selectedTransform = m_hairTransform;

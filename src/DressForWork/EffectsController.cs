@@ -14,15 +14,15 @@ namespace DressForWork
         [SerializeField]
         private Effect m_aiEffect;
 
-        public void PlayPlayerEffects(ClothPartName bodyPartTransform)
+        public void PlayPlayerEffects(ClothPartName clothPartName)
         {
-            m_playerEffect.Show(bodyPartTransform);
+            m_playerEffect.Show(clothPartName);
 
         }
 
-        public void PlayAIEffects(ClothPartName bodyPartTransform)
+        public void PlayAIEffects(ClothPartName clothPartName)
         {
-            m_aiEffect.Show(bodyPartTransform);
+            m_aiEffect.Show(clothPartName);
         }
         public void PlayPlayerFinishEffects()
         {
