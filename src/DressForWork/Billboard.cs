@@ -12,9 +12,10 @@ namespace DressForWork
         {
             // A fresh material is created unless the current one's name matches this area. It
             // takes that name, so later calls for the same area reuse it.
-            if (MeshRenderer.sharedMaterial.name != "Bilboard_Material_" + platformArea.name)
+            var materialName = "Bilboard_Material_" + platformArea.name;
+            if (MeshRenderer.sharedMaterial.name != materialName)
             {
-                MeshRenderer.sharedMaterial = new Material(Shader.Find("Specular")) { name = "Bilboard_Material_" + platformArea.name };
+                MeshRenderer.sharedMaterial = new Material(Shader.Find("Specular")) { name = materialName };
             }
 
             // This writes to the shared material, so every renderer using it shows the same icon.
